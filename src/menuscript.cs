@@ -1,0 +1,5 @@
+using UnityEngine;
+public class menuscript : MonoBehaviour
+{
+    public static int levelnum1;
+}
