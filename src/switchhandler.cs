@@ -111,7 +111,6 @@ public class switchhandler : MonoBehaviour
             gameisover = false;
         }
         timer -= Time.deltaTime;
-        timetext.text = timer.ToString("F0");
         // Once a goal trigger sets istimestop, running out of time can no longer end the game.
         if (istimestop==false)
         {
@@ -121,6 +120,7 @@ public class switchhandler : MonoBehaviour
                 timer = 0f;
             }
         }
+        timetext.text = timer.ToString("F0");
         
 
     }
