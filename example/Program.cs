@@ -63,8 +63,12 @@ public class level
 
     public string line()
     {
-        Vector3 p = GameObject.made.Count == 0 ? default : GameObject.made[^1].transform.position;
-        string bomb = GameObject.made.Count == 0 ? "" : $" bomb at {p.x} {p.y} {p.z}";
+        string bomb = "";
+        if (GameObject.made.Count > 0)
+        {
+            Vector3 p = GameObject.made[^1].transform.position;
+            bomb = $" bomb at {p.x} {p.y} {p.z}";
+        }
         return $"time {sw.timetext.text} trackcount {switchhandler.trackcount} switches {sw.switchbtn.activeSelf} over {switchhandler.gameisover}"
             + $" win {switchhandler.gameiswin} moveoppo {switchhandler.moveoppo} paused {Time.timeScale == 0} tutorial {tc.tutorial.activeSelf}"
             + $" sliders {tc.slide.value} {tc.slide2.value} {tc.slide3.value}{bomb}";
