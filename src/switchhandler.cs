@@ -110,10 +110,10 @@ public class switchhandler : MonoBehaviour
         {
             gameisover = false;
         }
-        timer -= Time.deltaTime;
-        // Once a goal trigger sets istimestop, running out of time can no longer end the game.
+        // Once a goal trigger sets istimestop, the countdown stops.
         if (istimestop==false)
         {
+            timer -= Time.deltaTime;
             if (timer <=0)
             {
                 gameisover = true;

@@ -69,10 +69,11 @@ public class leveltests
     public void win_stops_the_time_limit_and_zeroes_the_sliders()
     {
         level game = new level(6);
-        game.step("gamewin", 1);
+        game.step("1", 1);
+        game.step("gamewin", 2);
         Assert.Equal(0, game.tc.slide.value + game.tc.slide2.value + game.tc.slide3.value);
-        game.step("62", 2);
-        Assert.Equal("-2", game.sw.timetext.text);
+        game.step("62", 3);
+        Assert.Equal("59", game.sw.timetext.text);
         Assert.False(switchhandler.gameisover);
         Assert.True(switchhandler.gameiswin);
     }
