@@ -140,7 +140,7 @@ public class switchhandler : MonoBehaviour
             // Bomb1 is activated before cloning so the explosion copy spawns active at the
             // barrier.
             TouchSwitch.tc.Bomb1.SetActive(true);
-            GameObject g = Instantiate(TouchSwitch.tc.Bomb1, col.transform.position, col.transform.rotation);
+            Instantiate(TouchSwitch.tc.Bomb1, col.transform.position, col.transform.rotation);
             TouchSwitch.tc.slide.value = 0f;
             TouchSwitch.tc.slide2.value = 0f;
             TouchSwitch.tc.slide3.value = 0;
